@@ -1,0 +1,4 @@
+namespace Rallato.Common.ReportViewControl
+{
+	public delegate void DocumentStateChanged( EDocLoadState newState );
+}

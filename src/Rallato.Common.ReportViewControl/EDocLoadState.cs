@@ -1,0 +1,9 @@
+namespace Rallato.Common.ReportViewControl
+{
+	public enum EDocLoadState
+	{
+		NotLoaded,
+		Loading,
+		Loaded
+	}
+}

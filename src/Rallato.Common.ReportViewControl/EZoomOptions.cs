@@ -1,0 +1,9 @@
+namespace Rallato.Common.ReportViewControl
+{
+	public enum EZoomOptions
+	{
+		Percent,
+		WholePage,
+		PageWidth
+	}
+}
