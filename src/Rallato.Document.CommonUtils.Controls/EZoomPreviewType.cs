@@ -1,0 +1,9 @@
+namespace Rallato.Document.CommonUtils.Controls
+{
+	public enum EZoomPreviewType
+	{
+		NotUsed,
+		WholeDocument,
+		DocumentWidth
+	}
+}

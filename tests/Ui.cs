@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior( DisableTestParallelization = true )]
+
+namespace Rallato.Document.Viewer.Tests
+{
+	/// <summary>
+	/// Shows controls on a form under Xvfb, answers modal dialogs and makes scratch folders.
+	/// </summary>
+	static class Ui
+	{
+		public static Form Show( Control control )
+		{
+			Form form = new Form { Width = 640, Height = 480 };
+			control.Dock = DockStyle.Fill;
+			form.Controls.Add( control );
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		public static T Find<T>( Control parent ) where T : Control
+		{
+			foreach ( Control child in parent.Controls )
+			{
+				T found = child as T ?? Find<T>( child );
+				if ( found != null )
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Clicks the button with the given text on the next modal form that opens, and records
+		/// that form's text (a message box's message) in the returned holder.
+		/// </summary>
+		public static string[] AnswerDialog( string buttonText )
+		{
+			string[] seen = new string[1];
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += ( s, e ) =>
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault( f => f.Modal );
+				Button button = dialog == null ? null : FindAll<Button>( dialog ).FirstOrDefault( b => b.Text.Replace( "&", "" ) == buttonText );
+				if ( button != null )
+				{
+					timer.Stop();
+					seen[0] = string.Join( "\n", FindAll<Control>( dialog ).Select( c => c.Text ) );
+					button.PerformClick();
+				}
+			};
+			timer.Start();
+			return seen;
+		}
+
+		static System.Collections.Generic.IEnumerable<T> FindAll<T>( Control parent ) where T : Control
+		{
+			foreach ( Control child in parent.Controls )
+			{
+				if ( child is T )
+					yield return (T) child;
+				foreach ( T inner in FindAll<T>( child ) )
+					yield return inner;
+			}
+		}
+
+		public static string NewFolder()
+		{
+			string folder = Path.Combine( Path.GetTempPath(), "viewer-tests", Path.GetRandomFileName() );
+			Directory.CreateDirectory( folder );
+			return folder;
+		}
+
+		public static string WriteFile( string folder, string name, string text )
+		{
+			string path = Path.Combine( folder, name );
+			File.WriteAllText( path, text );
+			return path;
+		}
+	}
+}
