@@ -272,7 +272,7 @@ namespace Rallato.Document.Viewer
 		{
 			// Negative numbers are ignored, and nothing happens unless a document is open. Formats
 			// other than Word and PowerPoint do nothing.
-			if ( (newPageNumber >= 0) && this.axEDOffice1.IsOpened() && (this.NumberOfPages < newPageNumber) )
+			if ( (newPageNumber >= 0) && this.axEDOffice1.IsOpened() && (newPageNumber < this.NumberOfPages) )
 			{
 				if ( this.Format != EDocumentFormat.MSWord )
 				{
@@ -283,7 +283,7 @@ namespace Rallato.Document.Viewer
 				}
 				else
 				{
-					this.axEDOffice1.WordGotoItem( EDOfficeLib.WdGoToItem.wdGoToPage, EDOfficeLib.WdGoToDirection.wdGoToAbsolute );
+					this.axEDOffice1.WordGotoItem( EDOfficeLib.WdGoToItem.wdGoToPage, EDOfficeLib.WdGoToDirection.wdGoToAbsolute, newPageNumber );
 				}
 			}
 		}
