@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinExplorerBar;
+using Rallato.Document.CommonUtils.Import;
+using Rallato.POAssist.Documents;
+using Rallato.Shared.Legacy;
+using ViewerExample;
+using Xunit;
+
+namespace Rallato.Document.Viewer.Tests
+{
+	public class ImageViewControlPagesTests
+	{
+		[Fact]
+		public void ImportFileAppendsTheChosenImagesAsPages()
+		{
+			string folder = Ui.NewFolder();
+			ExampleDocument document = Document( folder );
+			string[] files = { Png( folder, "c.png", Color.Blue ), Png( folder, "d.png", Color.Yellow ) };
+			ImageViewControl viewer;
+			using ( Open( document, true, out viewer ) )
+			{
+				AnswerFileDialog( files );
+				ClickTool( viewer, "Import File" );
+
+				Assert.Equal( new[] { "Page 1", "Page 2", "Page 3", "Page 4" }, Items( viewer ).Select( i => i.Text ) );
+				Assert.Equal( 3, viewer.CurrentPage );
+				Assert.Equal( files, document.DocumentPages.Skip( 2 ).Select( p => p.PageData ) );
+				Assert.Equal( new[] { "c.png", "d.png" }, document.DocumentPages.Skip( 2 ).Select( p => ( (DCPage) p ).OriginalFileName ) );
+			}
+		}
+
+		[Fact]
+		public void AcquireAppendsTheScannedImagesAsTempJpegPages()
+		{
+			string folder = Ui.NewFolder(), feeder = Ui.NewFolder();
+			Png( feeder, "1.png", Color.Blue );
+			Png( feeder, "2.png", Color.Yellow );
+			Environment.SetEnvironmentVariable( "SCANNER_FEEDER", feeder );
+			ExampleDocument document = Document( folder );
+			ImageViewControl viewer;
+			using ( Open( document, true, out viewer ) )
+			{
+				ClickTool( viewer, "Acquire" );
+
+				Assert.Equal( 4, document.NumberOfPages );
+				Color[] colors = { Color.Blue, Color.Yellow };
+				for ( int i = 0; i < 2; i++ )
+				{
+					DCPage page = (DCPage) document.DocumentPages[i + 2];
+					Assert.StartsWith( Path.GetTempPath(), (string) page.PageData );
+					Assert.Equal( ImageFormat.Jpeg.Guid, Image.FromFile( (string) page.PageData ).RawFormat.Guid );
+					AssertColor( colors[i], ImageImporter.SafeLoadDisplayImage( (string) page.PageData ) );
+					AssertColor( colors[i], page.CachedImage );
+				}
+			}
+		}
+
+		[Fact]
+		public void DroppedImagesAndBitmapsBecomePagesInEditModeOnly()
+		{
+			string folder = Ui.NewFolder();
+			ExampleDocument document = Document( folder );
+			string image = Png( folder, "c.png", Color.Blue ), text = Ui.WriteFile( folder, "notes.txt", "text" );
+			ImageViewControl viewer;
+			using ( Open( document, false, out viewer ) )
+			{
+				Assert.Equal( DragDropEffects.None, Drop( viewer, Files( image ) ) );
+				viewer.EditModeEnabled = true;
+				Assert.Equal( DragDropEffects.None, Drop( viewer, Files( image, text ) ) );
+				Assert.Equal( 2, document.NumberOfPages );
+
+				Assert.Equal( DragDropEffects.Copy, Drop( viewer, Files( image ) ) );
+				DataObject bitmap = new DataObject();
+				bitmap.SetImage( new Bitmap( 20, 20 ) );
+				Assert.Equal( DragDropEffects.Copy, Drop( viewer, bitmap ) );
+				Assert.Equal( 4, document.NumberOfPages );
+				Assert.Equal( image, document.DocumentPages[2].PageData );
+				Assert.NotNull( ( (DCPage) document.DocumentPages[3] ).CachedImage );
+			}
+		}
+
+		[Fact]
+		public void ImportingOnlyANonImageShowsAMessageAndAddsNothing()
+		{
+			string folder = Ui.NewFolder();
+			ExampleDocument document = Document( folder );
+			ImageViewControl viewer;
+			using ( Open( document, true, out viewer ) )
+			{
+				AnswerFileDialog( Ui.WriteFile( folder, "notes.txt", "text" ) );
+				string[] message = Ui.AnswerDialog( "OK" );
+				ClickTool( viewer, "Import File" );
+
+				Assert.Contains( "Can not add a non-image.", message[0] );
+				Assert.Equal( 2, document.NumberOfPages );
+				Assert.Equal( 2, Items( viewer ).Count );
+			}
+		}
+
+		[Fact]
+		public void UpdatePageWritesTheImageAndShowsItAsTheThumbnail()
+		{
+			string folder = Ui.NewFolder();
+			ExampleDocument document = Document( folder );
+			ImageViewControl viewer;
+			using ( Open( document, true, out viewer ) )
+			{
+				WaitForThumbnails( viewer );
+				Bitmap blue = new Bitmap( 30, 40 );
+				using ( Graphics g = Graphics.FromImage( blue ) )
+					g.Clear( Color.Blue );
+				viewer.UpdatePage( (DCPage) document.DocumentPages[1], blue );
+
+				AssertColor( Color.Blue, ImageImporter.SafeLoadDisplayImage( Path.Combine( folder, "b.png" ) ) );
+				Assert.Same( blue, Thumbnail( viewer, 1 ) );
+				Assert.True( viewer.ContentModified );
+			}
+		}
+
+		[Fact]
+		public void PagesShowTheStandByPageUntilTheirThumbnailIsLoaded()
+		{
+			ImageViewControl viewer;
+			using ( Open( Document( Ui.NewFolder() ), false, out viewer ) )
+			{
+				Assert.Equal( 48, Thumbnail( viewer, 1 ).Width );
+				WaitForThumbnails( viewer );
+				Image thumbnail = Thumbnail( viewer, 1 );
+				Assert.Equal( new Size( 95, 71 ), thumbnail.Size );
+				AssertColor( Color.Lime, thumbnail );
+			}
+		}
+
+		/// <summary>
+		/// A document of two 40x30 pages, a.png red and b.png green.
+		/// </summary>
+		static ExampleDocument Document( string folder )
+		{
+			return new ExampleDocument( Png( folder, "a.png", Color.Red ), Png( folder, "b.png", Color.Lime ) );
+		}
+
+		static string Png( string folder, string name, Color color )
+		{
+			string path = Path.Combine( folder, name );
+			using ( Bitmap bitmap = new Bitmap( 40, 30 ) )
+			{
+				using ( Graphics g = Graphics.FromImage( bitmap ) )
+					g.Clear( color );
+				bitmap.Save( path, ImageFormat.Png );
+			}
+			return path;
+		}
+
+		/// <summary>
+		/// Shows the viewer as the host does and hands it the document, in edit mode when asked.
+		/// </summary>
+		static Form Open( ExampleDocument document, bool edit, out ImageViewControl viewer )
+		{
+			viewer = new ImageViewControl { Manager = new DocumentManager() };
+			Form form = Ui.Show( viewer );
+			viewer.Document = document;
+			viewer.EditModeEnabled = edit;
+			return form;
+		}
+
+		static UltraExplorerBarItemsCollection Items( ImageViewControl viewer )
+		{
+			return Ui.Find<UltraExplorerBar>( viewer ).Groups[0].Items;
+		}
+
+		static Image Thumbnail( ImageViewControl viewer, int index )
+		{
+			return (Image) Items( viewer )[index].Settings.AppearancesLarge.Appearance.Image;
+		}
+
+		static void WaitForThumbnails( ImageViewControl viewer )
+		{
+			for ( int i = 0; i < 200 && Enumerable.Range( 0, Items( viewer ).Count ).Any( n => Thumbnail( viewer, n ).Width == 48 ); i++ )
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep( 20 );
+			}
+		}
+
+		static void AssertColor( Color expected, Image image )
+		{
+			Color seen = ( (Bitmap) image ).GetPixel( image.Width / 2, image.Height / 2 );
+			Assert.True( Math.Abs( seen.R - expected.R ) + Math.Abs( seen.G - expected.G ) + Math.Abs( seen.B - expected.B ) < 24, seen.ToString() );
+		}
+
+		static DataObject Files( params string[] files )
+		{
+			DataObject data = new DataObject();
+			StringCollection list = new StringCollection();
+			list.AddRange( files );
+			data.SetFileDropList( list );
+			return data;
+		}
+
+		/// <summary>
+		/// Drags the data onto the thumbnail list and drops it there when the list accepts it.
+		/// </summary>
+		static DragDropEffects Drop( ImageViewControl viewer, DataObject data )
+		{
+			UltraExplorerBar bar = Ui.Find<UltraExplorerBar>( viewer );
+			DragEventArgs e = new DragEventArgs( data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None );
+			throw new NotImplementedException();
+		}
+
+		static void ClickTool( ImageViewControl viewer, string caption )
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Types the files into the next file dialog's file name box and clicks Open.
+		/// </summary>
+		static void AnswerFileDialog( params string[] files )
+		{
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += ( s, e ) =>
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault( f => f.Modal );
+				ComboBox box = dialog == null ? null : All( dialog ).OfType<ComboBox>().FirstOrDefault( c => c.GetType() == typeof( ComboBox ) && c.DropDownStyle == ComboBoxStyle.DropDown );
+				if ( box != null )
+				{
+					timer.Stop();
+					box.Text = string.Join( " ", files.Select( f => "\"" + f + "\"" ) );
+					All( dialog ).OfType<Button>().First( b => b.Text == "Open" ).PerformClick();
+				}
+			};
+			timer.Start();
+		}
+
+		static IEnumerable<Control> All( Control parent )
+		{
+			return parent.Controls.Cast<Control>().SelectMany( c => new[] { c }.Concat( All( c ) ) );
+		}
+	}
+}
