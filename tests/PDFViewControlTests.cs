@@ -56,8 +56,7 @@ namespace Rallato.Document.Viewer.Tests
 
 				string[] message = Ui.AnswerDialog( "OK" );
 				viewer.EditModeEnabled = true;
-				// Mono paints a message box's text itself, so only the answered box shows here.
-				Assert.NotNull( message[0] );
+				Assert.Contains( "PDF documents may not be edited", message[0] );
 				Assert.False( viewer.EditModeEnabled );
 			}
 		}

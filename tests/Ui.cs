@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -36,7 +37,8 @@ namespace Rallato.Document.Viewer.Tests
 
 		/// <summary>
 		/// Clicks the button with the given text on the next modal form that opens, and records
-		/// that form's text (a message box's message) in the returned holder.
+		/// the texts it shows (Mono keeps a message box's message in its field msgbox_text) in the
+		/// returned holder.
 		/// </summary>
 		public static string[] AnswerDialog( string buttonText )
 		{
@@ -49,7 +51,8 @@ namespace Rallato.Document.Viewer.Tests
 				if ( button != null )
 				{
 					timer.Stop();
-					seen[0] = string.Join( "\n", FindAll<Control>( dialog ).Select( c => c.Text ) );
+					object message = dialog.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance )?.GetValue( dialog );
+					seen[0] = message + "\n" + string.Join( "\n", FindAll<Control>( dialog ).Select( c => c.Text ) );
 					button.PerformClick();
 				}
 			};
