@@ -30,12 +30,14 @@ namespace AxAcroPDFLib
 
 		/// <summary>
 		/// Pages are the file's "/Type /Page" objects; the "/Type /Pages" tree nodes are not counted.
+		/// A file opens on its first page without the thumbnail pane.
 		/// </summary>
 		public void LoadFile( string fileName )
 		{
 			string text = File.ReadAllText( fileName, Encoding.GetEncoding( 28591 ) );
 			LoadedFile = fileName;
 			PageCount = Regex.Matches( text, @"/Type\s*/Page(?!s)" ).Count;
+			PageMode = "none";
 			setCurrentPage( 1 );
 		}
 
