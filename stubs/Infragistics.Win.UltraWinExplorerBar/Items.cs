@@ -51,6 +51,16 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			this.group = group;
 		}
 
+		/// <summary>
+		/// Moves an item to the index, showing the result once.
+		/// </summary>
+		internal void Move(UltraExplorerBarItem item, int index)
+		{
+			Items.Remove(item);
+			Items.Insert(index, item);
+			group.Bar?.Sync();
+		}
+
 		protected override void InsertItem(int index, UltraExplorerBarItem item)
 		{
 			item.Group = group;

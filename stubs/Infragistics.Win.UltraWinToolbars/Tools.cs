@@ -68,14 +68,17 @@ namespace Infragistics.Win.UltraWinToolbars
 	public class PopupMenuTool : ToolBase
 	{
 		readonly ToolsCollection tools;
+		DropDownArrowStyle arrowStyle;
 
 		public PopupMenuTool(string key) : base(key)
 		{
 			tools = new ToolsCollection(this);
 		}
 
-		public ToolsCollection Tools => ((Root as PopupMenuTool) ?? this).tools;
-		public DropDownArrowStyle DropDownArrowStyle { get; set; }
+		public ToolsCollection Tools => RootMenu.tools;
+		public DropDownArrowStyle DropDownArrowStyle { get { return RootMenu.arrowStyle; } set { arrowStyle = value; } }
+
+		PopupMenuTool RootMenu => (Root as PopupMenuTool) ?? this;
 	}
 
 	public class StateButtonTool : ToolBase

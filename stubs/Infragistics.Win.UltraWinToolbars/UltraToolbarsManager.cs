@@ -64,11 +64,16 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>
-		/// A click on a state button checks it (toggles it outside an option set), which raises ToolClick.
+		/// A click on an enabled tool raises ToolClick; on a state button it checks it (toggles it
+		/// outside an option set), which raises ToolClick.
 		/// </summary>
 		internal void Click(ToolBase tool)
 		{
 			StateButtonTool state = tool as StateButtonTool;
+			if (!tool.SharedProps.Enabled)
+			{
+				return;
+			}
 			if (state == null)
 			{
 				OnToolClick(tool);
