@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinExplorerBar;
 using Rallato.Document.CommonUtils.Import;
@@ -205,18 +206,28 @@ namespace Rallato.Document.Viewer.Tests
 		}
 
 		/// <summary>
-		/// Drags the data onto the thumbnail list and drops it there when the list accepts it.
+		/// Drags the data onto the thumbnail list and drops it there when the list accepts it. The
+		/// list has no public drag members, so its Control.OnDragEnter/OnDragDrop are called as a
+		/// drop from outside would.
 		/// </summary>
 		static DragDropEffects Drop( ImageViewControl viewer, DataObject data )
 		{
 			UltraExplorerBar bar = Ui.Find<UltraExplorerBar>( viewer );
 			DragEventArgs e = new DragEventArgs( data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None );
-			throw new NotImplementedException();
+			BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+			typeof( Control ).GetMethod( "OnDragEnter", flags ).Invoke( bar, new object[] { e } );
+			if ( e.Effect == DragDropEffects.Copy )
+				typeof( Control ).GetMethod( "OnDragDrop", flags ).Invoke( bar, new object[] { e } );
+			return e.Effect;
 		}
 
-		static void ClickTool( ImageViewControl viewer, string caption )
+		/// <summary>
+		/// Clicks the tool of the given key in the toolbar's Add Page menu.
+		/// </summary>
+		static void ClickTool( ImageViewControl viewer, string key )
 		{
-			throw new NotImplementedException();
+			ToolStripItem addPage = All( viewer ).OfType<ToolStrip>().Select( s => s.Items["AddPage"] ).First( i => i != null );
+			( (ToolStripDropDownItem) addPage ).DropDownItems[key].PerformClick();
 		}
 
 		/// <summary>
