@@ -56,7 +56,8 @@ namespace Rallato.Document.Viewer.Tests
 				{
 					DCPage page = (DCPage) document.DocumentPages[i + 2];
 					Assert.StartsWith( Path.GetTempPath(), (string) page.PageData );
-					Assert.Equal( ImageFormat.Jpeg.Guid, Image.FromFile( (string) page.PageData ).RawFormat.Guid );
+					using ( Image jpeg = Image.FromFile( (string) page.PageData ) )
+						Assert.Equal( ImageFormat.Jpeg.Guid, jpeg.RawFormat.Guid );
 					AssertColor( colors[i], ImageImporter.SafeLoadDisplayImage( (string) page.PageData ) );
 					AssertColor( colors[i], page.CachedImage );
 				}
