@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// </summary>
 	public class UltraToolbarsDockArea : Control
 	{
-		readonly ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
+		readonly ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Font = DefaultFont };
 		DockedPosition position;
 		UltraToolbarsManager manager;
 
