@@ -236,6 +236,8 @@ namespace Rallato.Document.Viewer.Tests
 		/// </summary>
 		static void AnswerFileDialog( params string[] files )
 		{
+			// Mono's file dialog starts in the Desktop folder and refuses every name while it is missing.
+			Directory.CreateDirectory( Environment.GetFolderPath( Environment.SpecialFolder.DesktopDirectory ) );
 			Timer timer = new Timer { Interval = 50 };
 			timer.Tick += ( s, e ) =>
 			{
