@@ -47,9 +47,13 @@ namespace ViewerExample
 			m_lockMade = true;
 		}
 
+		/// <summary>
+		/// Removes the lock that this document made; another's lock stays.
+		/// </summary>
 		public void UnlockPageFile()
 		{
-			File.Delete( LockFile );
+			if ( m_lockMade )
+				File.Delete( LockFile );
 			m_lockMade = false;
 		}
 
