@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinExplorerBar;
 using Rallato.Document.CommonUtils.Import;
@@ -28,9 +26,9 @@ namespace Rallato.Document.Viewer.Tests
 			using ( Open( document, true, out viewer ) )
 			{
 				AnswerFileDialog( files );
-				ClickTool( viewer, "Import File" );
+				ImageViewControlTests.Click( viewer, "Import File", "AddPage" );
 
-				Assert.Equal( new[] { "Page 1", "Page 2", "Page 3", "Page 4" }, Items( viewer ).Select( i => i.Text ) );
+				Assert.Equal( new[] { "Page 1", "Page 2", "Page 3", "Page 4" }, ImageViewControlTests.Items( viewer ).Select( i => i.Text ) );
 				Assert.Equal( 3, viewer.CurrentPage );
 				Assert.Equal( files, document.DocumentPages.Skip( 2 ).Select( p => p.PageData ) );
 				Assert.Equal( new[] { "c.png", "d.png" }, document.DocumentPages.Skip( 2 ).Select( p => ( (DCPage) p ).OriginalFileName ) );
@@ -48,7 +46,7 @@ namespace Rallato.Document.Viewer.Tests
 			ImageViewControl viewer;
 			using ( Open( document, true, out viewer ) )
 			{
-				ClickTool( viewer, "Acquire" );
+				ImageViewControlTests.Click( viewer, "Acquire", "AddPage" );
 
 				Assert.Equal( 4, document.NumberOfPages );
 				Color[] colors = { Color.Blue, Color.Yellow };
@@ -98,11 +96,11 @@ namespace Rallato.Document.Viewer.Tests
 			{
 				AnswerFileDialog( Ui.WriteFile( folder, "notes.txt", "text" ) );
 				string[] message = Ui.AnswerDialog( "OK" );
-				ClickTool( viewer, "Import File" );
+				ImageViewControlTests.Click( viewer, "Import File", "AddPage" );
 
 				Assert.Contains( "Can not add a non-image.", message[0] );
 				Assert.Equal( 2, document.NumberOfPages );
-				Assert.Equal( 2, Items( viewer ).Count );
+				Assert.Equal( 2, ImageViewControlTests.Items( viewer ).Count );
 			}
 		}
 
@@ -114,7 +112,7 @@ namespace Rallato.Document.Viewer.Tests
 			ImageViewControl viewer;
 			using ( Open( document, true, out viewer ) )
 			{
-				WaitForThumbnails( viewer );
+				ImageViewControlTests.WaitForThumbnails( viewer );
 				Bitmap blue = new Bitmap( 30, 40 );
 				using ( Graphics g = Graphics.FromImage( blue ) )
 					g.Clear( Color.Blue );
@@ -133,7 +131,7 @@ namespace Rallato.Document.Viewer.Tests
 			using ( Open( Document( Ui.NewFolder() ), false, out viewer ) )
 			{
 				Assert.Equal( 48, Thumbnail( viewer, 1 ).Width );
-				WaitForThumbnails( viewer );
+				ImageViewControlTests.WaitForThumbnails( viewer );
 				Image thumbnail = Thumbnail( viewer, 1 );
 				Assert.Equal( new Size( 95, 71 ), thumbnail.Size );
 				AssertColor( Color.Lime, thumbnail );
@@ -172,23 +170,9 @@ namespace Rallato.Document.Viewer.Tests
 			return form;
 		}
 
-		static UltraExplorerBarItemsCollection Items( ImageViewControl viewer )
-		{
-			return Ui.Find<UltraExplorerBar>( viewer ).Groups[0].Items;
-		}
-
 		static Image Thumbnail( ImageViewControl viewer, int index )
 		{
-			return (Image) Items( viewer )[index].Settings.AppearancesLarge.Appearance.Image;
-		}
-
-		static void WaitForThumbnails( ImageViewControl viewer )
-		{
-			for ( int i = 0; i < 200 && Enumerable.Range( 0, Items( viewer ).Count ).Any( n => Thumbnail( viewer, n ).Width == 48 ); i++ )
-			{
-				Application.DoEvents();
-				System.Threading.Thread.Sleep( 20 );
-			}
+			return (Image) ImageViewControlTests.Items( viewer )[index].Settings.AppearancesLarge.Appearance.Image;
 		}
 
 		static void AssertColor( Color expected, Image image )
@@ -215,20 +199,10 @@ namespace Rallato.Document.Viewer.Tests
 		{
 			UltraExplorerBar bar = Ui.Find<UltraExplorerBar>( viewer );
 			DragEventArgs e = new DragEventArgs( data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None );
-			BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-			typeof( Control ).GetMethod( "OnDragEnter", flags ).Invoke( bar, new object[] { e } );
+			ImageViewControlTests.Raise( bar, "OnDragEnter", e );
 			if ( e.Effect == DragDropEffects.Copy )
-				typeof( Control ).GetMethod( "OnDragDrop", flags ).Invoke( bar, new object[] { e } );
+				ImageViewControlTests.Raise( bar, "OnDragDrop", e );
 			return e.Effect;
-		}
-
-		/// <summary>
-		/// Clicks the tool of the given key in the toolbar's Add Page menu.
-		/// </summary>
-		static void ClickTool( ImageViewControl viewer, string key )
-		{
-			ToolStripItem addPage = All( viewer ).OfType<ToolStrip>().Select( s => s.Items["AddPage"] ).First( i => i != null );
-			( (ToolStripDropDownItem) addPage ).DropDownItems[key].PerformClick();
 		}
 
 		/// <summary>
@@ -242,20 +216,15 @@ namespace Rallato.Document.Viewer.Tests
 			timer.Tick += ( s, e ) =>
 			{
 				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault( f => f.Modal );
-				ComboBox box = dialog == null ? null : All( dialog ).OfType<ComboBox>().FirstOrDefault( c => c.GetType() == typeof( ComboBox ) && c.DropDownStyle == ComboBoxStyle.DropDown );
+				ComboBox box = dialog == null ? null : Ui.FindAll<ComboBox>( dialog ).FirstOrDefault( c => c.GetType() == typeof( ComboBox ) && c.DropDownStyle == ComboBoxStyle.DropDown );
 				if ( box != null )
 				{
 					timer.Stop();
 					box.Text = string.Join( " ", files.Select( f => "\"" + f + "\"" ) );
-					All( dialog ).OfType<Button>().First( b => b.Text == "Open" ).PerformClick();
+					Ui.FindAll<Button>( dialog ).First( b => b.Text == "Open" ).PerformClick();
 				}
 			};
 			timer.Start();
-		}
-
-		static IEnumerable<Control> All( Control parent )
-		{
-			return parent.Controls.Cast<Control>().SelectMany( c => new[] { c }.Concat( All( c ) ) );
 		}
 	}
 }

@@ -379,16 +379,24 @@ namespace Rallato.Document.Viewer.Tests
 			viewer = new ImageViewControl { Manager = manager ?? new DocumentManager() };
 			Form form = Ui.Show( viewer );
 			viewer.Document = document;
+			WaitForThumbnails( viewer );
+			viewer.EditModeEnabled = edit;
+			return form;
+		}
+
+		/// <summary>
+		/// Waits until no thumbnail shows the 48 pixel wide StandByPage placeholder any more.
+		/// </summary>
+		internal static void WaitForThumbnails( ImageViewControl viewer )
+		{
 			for ( int i = 0; i < 200 && Items( viewer ).Any( n => ( (Image) n.Settings.AppearancesLarge.Appearance.Image ).Width == 48 ); i++ )
 			{
 				Application.DoEvents();
 				System.Threading.Thread.Sleep( 20 );
 			}
-			viewer.EditModeEnabled = edit;
-			return form;
 		}
 
-		static UltraExplorerBarItemsCollection Items( ImageViewControl viewer )
+		internal static UltraExplorerBarItemsCollection Items( ImageViewControl viewer )
 		{
 			return Ui.Find<UltraExplorerBar>( viewer ).Groups[0].Items;
 		}
@@ -421,11 +429,11 @@ namespace Rallato.Document.Viewer.Tests
 
 		static ToolStripItem Tool( ImageViewControl viewer, string key, string menu = null )
 		{
-			ToolStripItem item = All( viewer ).OfType<ToolStrip>().Select( s => s.Items[menu ?? key] ).First( i => i != null );
+			ToolStripItem item = Ui.FindAll<ToolStrip>( viewer ).Select( s => s.Items[menu ?? key] ).First( i => i != null );
 			return menu == null ? item : ( (ToolStripDropDownItem) item ).DropDownItems[key];
 		}
 
-		static void Click( ImageViewControl viewer, string key, string menu = null )
+		internal static void Click( ImageViewControl viewer, string key, string menu = null )
 		{
 			Tool( viewer, key, menu ).PerformClick();
 		}
@@ -450,12 +458,7 @@ namespace Rallato.Document.Viewer.Tests
 			Assert.Equal( expected.Select( c => c.ToArgb() ), seen.Select( c => c.ToArgb() ) );
 		}
 
-		static IEnumerable<Control> All( Control parent )
-		{
-			return parent.Controls.Cast<Control>().SelectMany( c => new[] { c }.Concat( All( c ) ) );
-		}
-
-		static void Raise( Control control, string method, EventArgs e )
+		internal static void Raise( Control control, string method, EventArgs e )
 		{
 			typeof( Control ).GetMethod( method, BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( control, new object[] { e } );
 		}

@@ -60,7 +60,7 @@ namespace Rallato.Document.Viewer.Tests
 			return seen;
 		}
 
-		static System.Collections.Generic.IEnumerable<T> FindAll<T>( Control parent ) where T : Control
+		public static System.Collections.Generic.IEnumerable<T> FindAll<T>( Control parent ) where T : Control
 		{
 			foreach ( Control child in parent.Controls )
 			{
