@@ -86,21 +86,13 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		}
 	}
 
-	public class UltraExplorerBarGroupsCollection : Collection<UltraExplorerBarGroup>
+	public class UltraExplorerBarGroupsCollection : RangeCollection<UltraExplorerBarGroup>
 	{
 		readonly UltraExplorerBar bar;
 
 		internal UltraExplorerBarGroupsCollection(UltraExplorerBar bar)
 		{
 			this.bar = bar;
-		}
-
-		public void AddRange(UltraExplorerBarGroup[] groups)
-		{
-			foreach (UltraExplorerBarGroup g in groups)
-			{
-				Add(g);
-			}
 		}
 
 		protected override void InsertItem(int index, UltraExplorerBarGroup item)

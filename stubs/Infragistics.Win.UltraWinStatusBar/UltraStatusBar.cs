@@ -111,7 +111,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 		public bool Enabled { get { return enabled; } set { enabled = value; Bar?.Show(this); } }
 	}
 
-	public class UltraStatusPanelsCollection : Collection<UltraStatusPanel>
+	public class UltraStatusPanelsCollection : RangeCollection<UltraStatusPanel>
 	{
 		readonly UltraStatusBar bar;
 
@@ -121,14 +121,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 		}
 
 		public UltraStatusPanel this[string key] => this.FirstOrDefault(p => p.Key == key);
-
-		public void AddRange(UltraStatusPanel[] panels)
-		{
-			foreach (UltraStatusPanel p in panels)
-			{
-				Add(p);
-			}
-		}
 
 		protected override void InsertItem(int index, UltraStatusPanel item)
 		{

@@ -124,7 +124,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 	}
 
-	public class ToolsCollection : Collection<ToolBase>
+	public class ToolsCollection : RangeCollection<ToolBase>
 	{
 		readonly object owner;
 
@@ -136,14 +136,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal UltraToolbarsManager Manager => owner as UltraToolbarsManager ?? (owner as UltraToolbar)?.Manager ?? (owner as ToolBase)?.Manager;
 
 		public ToolBase this[string key] => this.FirstOrDefault(t => t.Key == key);
-
-		public void AddRange(ToolBase[] tools)
-		{
-			foreach (ToolBase t in tools)
-			{
-				Add(t);
-			}
-		}
 
 		protected override void InsertItem(int index, ToolBase item)
 		{

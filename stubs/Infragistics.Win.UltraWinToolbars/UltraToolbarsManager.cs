@@ -125,21 +125,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		public ToolDisplayStyle ToolDisplayStyle { get; set; }
 	}
 
-	public class UltraToolbarsCollection : Collection<UltraToolbar>
+	public class UltraToolbarsCollection : RangeCollection<UltraToolbar>
 	{
 		readonly UltraToolbarsManager manager;
 
 		internal UltraToolbarsCollection(UltraToolbarsManager manager)
 		{
 			this.manager = manager;
-		}
-
-		public void AddRange(UltraToolbar[] toolbars)
-		{
-			foreach (UltraToolbar t in toolbars)
-			{
-				Add(t);
-			}
 		}
 
 		protected override void InsertItem(int index, UltraToolbar item)
