@@ -507,7 +507,11 @@ namespace Rallato.Document.Viewer
                         (item.Tag as IDocumentPage).PageData as string,
                         i) == true)
                     {
-                        ApplyImageChangesToImageFile(updateMe);
+                        updateMe.CachedImage = i;
+                        if (updateMe == _previewingPage)
+                        {
+                            imageEditor1.SetOriginalImage(i, true, DocumentExtensionHelper.GetWaterMarkString(updateMe.Orientation));
+                        }
                         ApplyChangesToDocument();
 
                         ContentModified = true;
@@ -564,6 +568,7 @@ namespace Rallato.Document.Viewer
                                     // document's page list is rebuilt without it, and only then is
                                     // the new page loaded.
                                     this.ultraExplorerBar1.Groups[0].Items.RemoveAt(index);
+                                    this.ReassignPageNumbers();
                                     this.ApplyChangesToDocument();
                                     this.GoToPageNumber(num);
                                     break;
@@ -797,8 +802,8 @@ namespace Rallato.Document.Viewer
         }
 
         /// <summary>
-        /// Indexes outside 0..Count-1 leave the current page in place; only the orientation menu is
-        /// reset to NoOrientation and the status bar refreshed.
+        /// Indexes outside 0..Count-1 leave the current page and its orientation check in place
+        /// (NoOrientation is checked only when no page is shown) and refresh the status bar.
         /// </summary>
         private void GoToPageNumber(int newPageNumber)
         {
@@ -845,7 +850,7 @@ namespace Rallato.Document.Viewer
                 ChangeSizeOfMainControl();
                 SetDefaultOrientationCheckState(_previewingPage.Orientation);
             }
-            else
+            else if (_previewingPage == null)
             {
                 SetDefaultOrientationCheckState(EImageOrientation.NoOrientation);
             }
@@ -1234,8 +1239,8 @@ namespace Rallato.Document.Viewer
                 else if (data.ContainsFileDropList())
                 {
                     // this can be a file, try to see if it is an image
-                    var dropList = data.GetFileDropList();
-                    if (dropList.Count > 0)
+                    var dropList = (string[])data.GetData(DataFormats.FileDrop);
+                    if (dropList.Length > 0)
                     {
                         allowDrop = true;
                         foreach (var item in dropList)
@@ -1272,7 +1277,7 @@ namespace Rallato.Document.Viewer
                     }
                     else if (data.ContainsFileDropList())
                     {
-                        var dropList = data.GetFileDropList();
+                        var dropList = (string[])data.GetData(DataFormats.FileDrop);
                         foreach (string dropped in dropList)
                         {
                             items.Add(new CapturedDocument(dropped, EDocumentFormat.Image, ECapturedObjectDataFormat.Path));

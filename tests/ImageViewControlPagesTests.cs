@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Specialized;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -105,21 +104,29 @@ namespace Rallato.Document.Viewer.Tests
 		}
 
 		[Fact]
-		public void UpdatePageWritesTheImageAndShowsItAsTheThumbnail()
+		public void UpdatePageWritesTheImageToThePageItsThumbnailAndTheEditor()
 		{
-			string folder = Ui.NewFolder();
-			ExampleDocument document = Document( folder );
+			ExampleDocument document = Document( Ui.NewFolder() );
 			ImageViewControl viewer;
 			using ( Open( document, true, out viewer ) )
 			{
 				ImageViewControlTests.WaitForThumbnails( viewer );
-				Bitmap blue = new Bitmap( 30, 40 );
-				using ( Graphics g = Graphics.FromImage( blue ) )
-					g.Clear( Color.Blue );
-				viewer.UpdatePage( (DCPage) document.DocumentPages[1], blue );
+				// Page 2 is cached by showing it; page 1, cached too, is shown again.
+				ImageViewControlTests.Press( viewer, "NextPage" );
+				ImageViewControlTests.Press( viewer, "BackOnePage" );
+				for ( int i = 0; i < 2; i++ )
+				{
+					DCPage page = (DCPage) document.DocumentPages[i];
+					Bitmap blue = new Bitmap( 30, 40 );
+					using ( Graphics g = Graphics.FromImage( blue ) )
+						g.Clear( Color.Blue );
+					viewer.UpdatePage( page, blue );
 
-				AssertColor( Color.Blue, ImageImporter.SafeLoadDisplayImage( Path.Combine( folder, "b.png" ) ) );
-				Assert.Same( blue, Thumbnail( viewer, 1 ) );
+					AssertColor( Color.Blue, ImageImporter.SafeLoadDisplayImage( (string) page.PageData ) );
+					Assert.Same( blue, page.CachedImage );
+					Assert.Same( blue, Thumbnail( viewer, i ) );
+				}
+				Assert.Same( ( (DCPage) document.DocumentPages[0] ).CachedImage, ImageViewControlTests.Editor( viewer ).Image );
 				Assert.True( viewer.ContentModified );
 			}
 		}
@@ -183,11 +190,7 @@ namespace Rallato.Document.Viewer.Tests
 
 		static DataObject Files( params string[] files )
 		{
-			DataObject data = new DataObject();
-			StringCollection list = new StringCollection();
-			list.AddRange( files );
-			data.SetFileDropList( list );
-			return data;
+			return new DataObject( DataFormats.FileDrop, files );
 		}
 
 		/// <summary>
@@ -210,8 +213,10 @@ namespace Rallato.Document.Viewer.Tests
 		/// </summary>
 		static void AnswerFileDialog( params string[] files )
 		{
-			// Mono's file dialog starts in the Desktop folder and refuses every name while it is missing.
-			Directory.CreateDirectory( Environment.GetFolderPath( Environment.SpecialFolder.DesktopDirectory ) );
+			// Mono's file dialog starts in the folder it showed last, kept in ~/.mono; a click on Open
+			// while it still makes thumbnails of that folder's images can hang, so it starts in an
+			// empty folder instead.
+			typeof( Form ).Assembly.GetType( "System.Windows.Forms.MWFConfig" ).GetMethod( "SetValue" ).Invoke( null, new object[] { "FileDialog", "LastFolder", Ui.NewFolder() } );
 			Timer timer = new Timer { Interval = 50 };
 			timer.Tick += ( s, e ) =>
 			{

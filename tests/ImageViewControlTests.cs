@@ -225,6 +225,7 @@ namespace Rallato.Document.Viewer.Tests
 				Press( viewer, "NextPage" );
 				Assert.True( ( (ToolStripMenuItem) Tool( viewer, "OrientationNone", "Orientation" ) ).Checked );
 				Press( viewer, "BackOnePage" );
+				Press( viewer, "BackOnePage" );
 				Assert.True( ( (ToolStripMenuItem) Tool( viewer, "OrientationRight", "Orientation" ) ).Checked );
 				Assert.False( ( (ToolStripMenuItem) Tool( viewer, "OrientationNone", "Orientation" ) ).Checked );
 			}
@@ -246,6 +247,7 @@ namespace Rallato.Document.Viewer.Tests
 				Click( viewer, "DeletePage" );
 				Assert.Contains( "DELETE page?", question[0] );
 				Assert.Equal( new[] { "1.png", "3.png" }, document.DocumentPages.Select( p => Path.GetFileName( (string) p.PageData ) ) );
+				Assert.Equal( new[] { "Page 1", "Page 2" }, Items( viewer ).Select( i => i.Text ) );
 				AssertColors( Editor( viewer ).Image, B, Y, R, G );
 
 				viewer.Document = Document( folder, 1 );
@@ -401,7 +403,7 @@ namespace Rallato.Document.Viewer.Tests
 			return Ui.Find<UltraExplorerBar>( viewer ).Groups[0].Items;
 		}
 
-		static ImageEditor Editor( ImageViewControl viewer )
+		internal static ImageEditor Editor( ImageViewControl viewer )
 		{
 			return Ui.Find<ImageEditor>( viewer );
 		}
@@ -422,7 +424,7 @@ namespace Rallato.Document.Viewer.Tests
 			return Ui.Find<UltraStatusBar>( viewer ).Controls[key];
 		}
 
-		static void Press( ImageViewControl viewer, string key )
+		internal static void Press( ImageViewControl viewer, string key )
 		{
 			( (Button) Status( viewer, key ) ).PerformClick();
 		}
