@@ -22,7 +22,7 @@ namespace Rallato.Document.Viewer.Tests
 			ExampleDocument document = Document( folder );
 			string[] files = { Png( folder, "c.png", Color.Blue ), Png( folder, "d.png", Color.Yellow ) };
 			ImageViewControl viewer;
-			using ( Open( document, true, out viewer ) )
+			using ( ImageViewControlTests.Open( document, true, out viewer ) )
 			{
 				AnswerFileDialog( files );
 				ImageViewControlTests.Click( viewer, "Import File", "AddPage" );
@@ -43,7 +43,7 @@ namespace Rallato.Document.Viewer.Tests
 			Environment.SetEnvironmentVariable( "SCANNER_FEEDER", feeder );
 			ExampleDocument document = Document( folder );
 			ImageViewControl viewer;
-			using ( Open( document, true, out viewer ) )
+			using ( ImageViewControlTests.Open( document, true, out viewer ) )
 			{
 				ImageViewControlTests.Click( viewer, "Acquire", "AddPage" );
 
@@ -68,7 +68,7 @@ namespace Rallato.Document.Viewer.Tests
 			ExampleDocument document = Document( folder );
 			string image = Png( folder, "c.png", Color.Blue ), text = Ui.WriteFile( folder, "notes.txt", "text" );
 			ImageViewControl viewer;
-			using ( Open( document, false, out viewer ) )
+			using ( ImageViewControlTests.Open( document, false, out viewer ) )
 			{
 				Assert.Equal( DragDropEffects.None, Drop( viewer, Files( image ) ) );
 				viewer.EditModeEnabled = true;
@@ -91,7 +91,7 @@ namespace Rallato.Document.Viewer.Tests
 			string folder = Ui.NewFolder();
 			ExampleDocument document = Document( folder );
 			ImageViewControl viewer;
-			using ( Open( document, true, out viewer ) )
+			using ( ImageViewControlTests.Open( document, true, out viewer ) )
 			{
 				AnswerFileDialog( Ui.WriteFile( folder, "notes.txt", "text" ) );
 				string[] message = Ui.AnswerDialog( "OK" );
@@ -108,10 +108,9 @@ namespace Rallato.Document.Viewer.Tests
 		{
 			ExampleDocument document = Document( Ui.NewFolder() );
 			ImageViewControl viewer;
-			using ( Open( document, true, out viewer ) )
+			using ( ImageViewControlTests.Open( document, true, out viewer ) )
 			{
-				ImageViewControlTests.WaitForThumbnails( viewer );
-				// Page 2 is cached by showing it; page 1, cached too, is shown again.
+				// Showing page 2 caches it; page 1, cached too, is shown again.
 				ImageViewControlTests.Press( viewer, "NextPage" );
 				ImageViewControlTests.Press( viewer, "BackOnePage" );
 				for ( int i = 0; i < 2; i++ )
@@ -134,9 +133,10 @@ namespace Rallato.Document.Viewer.Tests
 		[Fact]
 		public void PagesShowTheStandByPageUntilTheirThumbnailIsLoaded()
 		{
-			ImageViewControl viewer;
-			using ( Open( Document( Ui.NewFolder() ), false, out viewer ) )
+			ImageViewControl viewer = new ImageViewControl { Manager = new DocumentManager() };
+			using ( Ui.Show( viewer ) )
 			{
+				viewer.Document = Document( Ui.NewFolder() );
 				Assert.Equal( 48, Thumbnail( viewer, 1 ).Width );
 				ImageViewControlTests.WaitForThumbnails( viewer );
 				Image thumbnail = Thumbnail( viewer, 1 );
@@ -163,18 +163,6 @@ namespace Rallato.Document.Viewer.Tests
 				bitmap.Save( path, ImageFormat.Png );
 			}
 			return path;
-		}
-
-		/// <summary>
-		/// Shows the viewer as the host does and hands it the document, in edit mode when asked.
-		/// </summary>
-		static Form Open( ExampleDocument document, bool edit, out ImageViewControl viewer )
-		{
-			viewer = new ImageViewControl { Manager = new DocumentManager() };
-			Form form = Ui.Show( viewer );
-			viewer.Document = document;
-			viewer.EditModeEnabled = edit;
-			return form;
 		}
 
 		static Image Thumbnail( ImageViewControl viewer, int index )
@@ -213,23 +201,18 @@ namespace Rallato.Document.Viewer.Tests
 		/// </summary>
 		static void AnswerFileDialog( params string[] files )
 		{
-			// Mono's file dialog starts in the folder it showed last, kept in ~/.mono; a click on Open
-			// while it still makes thumbnails of that folder's images can hang, so it starts in an
-			// empty folder instead.
+			// Mono's file dialog starts in the folder it showed last; Open clicked while it makes
+			// thumbnails of that folder's images can hang, so it starts in an empty folder.
 			typeof( Form ).Assembly.GetType( "System.Windows.Forms.MWFConfig" ).GetMethod( "SetValue" ).Invoke( null, new object[] { "FileDialog", "LastFolder", Ui.NewFolder() } );
-			Timer timer = new Timer { Interval = 50 };
-			timer.Tick += ( s, e ) =>
+			Ui.WhenDialog( dialog =>
 			{
-				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault( f => f.Modal );
-				ComboBox box = dialog == null ? null : Ui.FindAll<ComboBox>( dialog ).FirstOrDefault( c => c.GetType() == typeof( ComboBox ) && c.DropDownStyle == ComboBoxStyle.DropDown );
-				if ( box != null )
-				{
-					timer.Stop();
-					box.Text = string.Join( " ", files.Select( f => "\"" + f + "\"" ) );
-					Ui.FindAll<Button>( dialog ).First( b => b.Text == "Open" ).PerformClick();
-				}
-			};
-			timer.Start();
+				ComboBox box = Ui.FindAll<ComboBox>( dialog ).FirstOrDefault( c => c.GetType() == typeof( ComboBox ) && c.DropDownStyle == ComboBoxStyle.DropDown );
+				if ( box == null )
+					return false;
+				box.Text = string.Join( " ", files.Select( f => "\"" + f + "\"" ) );
+				Ui.FindAll<Button>( dialog ).First( b => b.Text == "Open" ).PerformClick();
+				return true;
+			} );
 		}
 	}
 }

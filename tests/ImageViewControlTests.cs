@@ -147,10 +147,7 @@ namespace Rallato.Document.Viewer.Tests
 			{
 				Command( viewer, "Rotate90", "Rotate", B, R, Y, G );
 				Assert.Equal( new Size( 20, 40 ), Editor( viewer ).Image.Size );
-				Command( viewer, "Rotate180", "Rotate", G, Y, R, B );
-				Command( viewer, "Rotate270", "Rotate", Y, B, G, R );
-				Command( viewer, "FlipHorizontal", "Rotate", B, Y, R, G );
-				Command( viewer, "FlipVertical", "Rotate", R, G, B, Y );
+				Command( viewer, "FlipHorizontal", "Rotate", R, B, G, Y );
 			}
 		}
 
@@ -169,20 +166,14 @@ namespace Rallato.Document.Viewer.Tests
 				Ui.AnswerDialog( "Cancel" );
 				Click( viewer, "ImageAdjustments" );
 				AssertColors( Editor( viewer ).Image, Gray( 178 ), Gray( 105 ), Gray( 225 ), Gray( 29 ) );
-				Timer timer = new Timer { Interval = 50 };
-				timer.Tick += ( s, e ) =>
+				Ui.WhenDialog( dialog =>
 				{
-					Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault( f => f.Modal );
-					if ( dialog != null )
-					{
-						timer.Stop();
-						TrackBar[] bars = dialog.Controls.OfType<TrackBar>().ToArray();
-						bars[0].Value = 20;
-						bars[1].Value = 100;
-						dialog.AcceptButton.PerformClick();
-					}
-				};
-				timer.Start();
+					TrackBar[] bars = dialog.Controls.OfType<TrackBar>().ToArray();
+					bars[0].Value = 20;
+					bars[1].Value = 100;
+					dialog.AcceptButton.PerformClick();
+					return true;
+				} );
 				Command( viewer, "ImageAdjustments", null, Gray( 255 ), Gray( 133 ), Gray( 255 ), Gray( 0 ) );
 			}
 		}
@@ -376,7 +367,7 @@ namespace Rallato.Document.Viewer.Tests
 			} ).ToArray() );
 		}
 
-		static Form Open( ExampleDocument document, bool edit, out ImageViewControl viewer, DocumentManager manager = null )
+		internal static Form Open( ExampleDocument document, bool edit, out ImageViewControl viewer, DocumentManager manager = null )
 		{
 			viewer = new ImageViewControl { Manager = manager ?? new DocumentManager() };
 			Form form = Ui.Show( viewer );

@@ -43,21 +43,33 @@ namespace Rallato.Document.Viewer.Tests
 		public static string[] AnswerDialog( string buttonText )
 		{
 			string[] seen = new string[1];
+			WhenDialog( dialog =>
+			{
+				Button button = FindAll<Button>( dialog ).FirstOrDefault( b => b.Text.Replace( "&", "" ) == buttonText );
+				if ( button == null )
+					return false;
+				object message = dialog.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance )?.GetValue( dialog );
+				seen[0] = message + "\n" + string.Join( "\n", FindAll<Control>( dialog ).Select( c => c.Text ) );
+				button.PerformClick();
+				return true;
+			} );
+			return seen;
+		}
+
+		/// <summary>
+		/// Hands the modal form to answer every 50 ms until answer returns true.
+		/// </summary>
+		public static void WhenDialog( Func<Form, bool> answer )
+		{
 			Timer timer = new Timer { Interval = 50 };
 			timer.Tick += ( s, e ) =>
 			{
+				timer.Stop();
 				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault( f => f.Modal );
-				Button button = dialog == null ? null : FindAll<Button>( dialog ).FirstOrDefault( b => b.Text.Replace( "&", "" ) == buttonText );
-				if ( button != null )
-				{
-					timer.Stop();
-					object message = dialog.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance )?.GetValue( dialog );
-					seen[0] = message + "\n" + string.Join( "\n", FindAll<Control>( dialog ).Select( c => c.Text ) );
-					button.PerformClick();
-				}
+				if ( dialog == null || !answer( dialog ) )
+					timer.Start();
 			};
 			timer.Start();
-			return seen;
 		}
 
 		public static System.Collections.Generic.IEnumerable<T> FindAll<T>( Control parent ) where T : Control

@@ -21,7 +21,7 @@ namespace Rallato.Document.CommonUtils.Controls
 			Controls.Add( m_combo );
 			Height = m_combo.Height;
 			FillList();
-			m_combo.SelectedIndexChanged += ( s, e ) => ValueChanged?.Invoke( this, EventArgs.Empty );
+			m_combo.SelectedIndexChanged += ( s, e ) => { if ( ValueChanged != null ) ValueChanged( this, EventArgs.Empty ); };
 		}
 
 		/// <summary>
@@ -59,7 +59,7 @@ namespace Rallato.Document.CommonUtils.Controls
 			}
 		}
 
-		void FillList()
+		private void FillList()
 		{
 			m_combo.Items.Clear();
 			if ( m_includeNone )

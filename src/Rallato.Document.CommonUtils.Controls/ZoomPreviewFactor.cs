@@ -14,7 +14,7 @@ namespace Rallato.Document.CommonUtils.Controls
 		{
 		}
 
-		ZoomPreviewFactor( EZoomPreviewType type, int percent )
+		private ZoomPreviewFactor( EZoomPreviewType type, int percent )
 		{
 			PreviewType = type;
 			Percent = percent;

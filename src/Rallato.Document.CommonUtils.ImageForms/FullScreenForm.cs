@@ -11,7 +11,7 @@ namespace Rallato.Document.CommonUtils.ImageForms
 	{
 		readonly Image m_image;
 
-		FullScreenForm( Image image )
+		private FullScreenForm( Image image )
 		{
 			m_image = image;
 			FormBorderStyle = FormBorderStyle.None;

@@ -26,7 +26,7 @@ namespace Rallato.Document.CommonUtils.ImageForms
 			CancelButton = cancel;
 		}
 
-		static TrackBar NewTrackBar( int top )
+		private static TrackBar NewTrackBar( int top )
 		{
 			return new TrackBar { Minimum = -100, Maximum = 100, TickFrequency = 25, Location = new Point( 110, top ), Width = 210 };
 		}

@@ -24,7 +24,7 @@ namespace Rallato.Document.CommonUtils.Settings
 			set
 			{
 				m_displayColorTop = value;
-				DCSettingsChangedEvent?.Invoke( EDCSettingChangedItem.DisplayColors );
+				if ( DCSettingsChangedEvent != null ) DCSettingsChangedEvent( EDCSettingChangedItem.DisplayColors );
 			}
 		}
 
@@ -37,7 +37,7 @@ namespace Rallato.Document.CommonUtils.Settings
 			set
 			{
 				m_displayColorBottom = value;
-				DCSettingsChangedEvent?.Invoke( EDCSettingChangedItem.DisplayColors );
+				if ( DCSettingsChangedEvent != null ) DCSettingsChangedEvent( EDCSettingChangedItem.DisplayColors );
 			}
 		}
 
@@ -47,8 +47,32 @@ namespace Rallato.Document.CommonUtils.Settings
 		/// </summary>
 		public static class Zoom
 		{
-			public static int ZoomFactor { get; set; } = 10;
-			public static bool ViewFullScreenOnDClick { get; set; } = true;
+			static int m_zoomFactor = 10;
+			static bool m_viewFullScreenOnDClick = true;
+
+			public static int ZoomFactor
+			{
+				get
+				{
+					return m_zoomFactor;
+				}
+				set
+				{
+					m_zoomFactor = value;
+				}
+			}
+
+			public static bool ViewFullScreenOnDClick
+			{
+				get
+				{
+					return m_viewFullScreenOnDClick;
+				}
+				set
+				{
+					m_viewFullScreenOnDClick = value;
+				}
+			}
 		}
 	}
 }
