@@ -58,7 +58,7 @@ namespace Rallato.Document.Viewer
 						(m_document as IEditableDocument).LockPageFile();
 						m_editModeEnabled = true;
 					}
-					else
+					else if ( !value )
 					{
 						(m_document as IEditableDocument).UnlockPageFile();
 						m_editModeEnabled = false;
@@ -116,8 +116,9 @@ namespace Rallato.Document.Viewer
 					// Document has changed, so we may need to do some work
 					if ( m_document != null )
 					{
-						// The old document is offered a save and closed before the new one is
-						// opened.
+						// The old document leaves edit mode, which unlocks it, is offered a save
+						// and is closed before the new one is opened.
+						this.EditModeEnabled = false;
 						this.SaveChanges( false );
 
 						if ( this.axEDOffice1.IsOpened() )

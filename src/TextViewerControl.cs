@@ -48,7 +48,7 @@ namespace Rallato.Document.Viewer
 						this.richEditor1.ReadOnly = false;
 						(m_document as IEditableDocument).LockPageFile();
 					}
-					else
+					else if ( !value )
 					{
 						// Turning editing off unlocks the page file first and then saves any
 						// edits.
@@ -169,7 +169,9 @@ namespace Rallato.Document.Viewer
 			{
 				if ( m_document != value )
 				{
-					// Document has changed, so we may need to do some work
+					// Document has changed, so we may need to do some work. Edit mode is left
+					// while m_document is still the old document, which saves and unlocks it.
+					this.EditModeEnabled = false;
 					if ( ( m_document != null) && this.ContentModified )
 					{
 						this.SaveChanges( false );

@@ -74,10 +74,15 @@ namespace Rallato.Document.Viewer.Tests
 				viewer.PrintWithoutView();
 				Assert.Equal( 1, office.PrintCount );
 
+				viewer.EditModeEnabled = true;
 				viewer.Document = null;
 				Assert.False( office.IsOpened() );
-				viewer.Document = new ExampleDocument( xlsx );
+				Assert.False( viewer.EditModeEnabled );
+				Assert.False( File.Exists( docx + ".lock" ) );
+				viewer.Document = new ViewOnlyDocument( new ExampleDocument( xlsx ) );
 				Assert.Equal( xlsx, office.OpenedFile );
+				viewer.EditModeEnabled = true;
+				Assert.False( viewer.EditModeEnabled );
 
 				viewer.Document = new ExampleDocument( pptx );
 				Assert.True( office.SlideShowRunning );

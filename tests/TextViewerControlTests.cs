@@ -58,6 +58,10 @@ namespace Rallato.Document.Viewer.Tests
 				viewer.Document = new ExampleDocument( file );
 				viewer.EditModeEnabled = true;
 				Assert.False( viewer.EditModeEnabled );
+
+				viewer.Document = new ViewOnlyDocument( new ExampleDocument( file ) );
+				viewer.EditModeEnabled = true;
+				Assert.False( viewer.EditModeEnabled );
 			}
 		}
 
@@ -96,6 +100,8 @@ namespace Rallato.Document.Viewer.Tests
 				Ui.Find<RichTextBox>( viewer ).SelectedText = "new ";
 				viewer.Document = new ExampleDocument( second );
 
+				Assert.False( viewer.EditModeEnabled );
+				Assert.False( File.Exists( first + ".lock" ) );
 				Assert.Equal( "new a", File.ReadAllText( first ) );
 				Assert.Equal( "b", Ui.Find<RichTextBox>( viewer ).Text );
 			}

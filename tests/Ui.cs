@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Rallato.Common.Documents;
 using Xunit;
 
 [assembly: CollectionBehavior( DisableTestParallelization = true )]
@@ -96,5 +98,22 @@ namespace Rallato.Document.Viewer.Tests
 			File.WriteAllText( path, text );
 			return path;
 		}
+	}
+
+	/// <summary>
+	/// A document that its host hands in for viewing only: not an IEditableDocument.
+	/// </summary>
+	class ViewOnlyDocument : IDocument
+	{
+		readonly IDocument m_document;
+
+		public ViewOnlyDocument( IDocument document )
+		{
+			m_document = document;
+		}
+
+		public EDocumentFormat DocumentFormat { get { return m_document.DocumentFormat; } }
+		public IList<IDocumentPage> DocumentPages { get { return m_document.DocumentPages; } }
+		public int NumberOfPages { get { return m_document.NumberOfPages; } }
 	}
 }
