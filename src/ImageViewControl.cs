@@ -139,7 +139,7 @@ namespace Rallato.Document.Viewer
                 {
                     IDocumentPage iDocPage = item.Tag as IDocumentPage;
 
-                    if (_thumbnailImageLoader.CancellationPending)
+                    if ((sender as BackgroundWorker).CancellationPending)
                     {
                         e.Cancel = true;
                         return;
@@ -152,7 +152,7 @@ namespace Rallato.Document.Viewer
                             Image i = StandardAcqusitionManager.SafeGetThumbnailFromFile(
                                 iDocPage.PageData as string,
                                 THUMB_WIDTH,
-                                THUMB_WIDTH);
+                                THUMB_HEIGHT);
 
                             // Explorer bar items belong to the UI thread, so the thumbnail is set
                             // through Invoke.
@@ -1135,7 +1135,7 @@ namespace Rallato.Document.Viewer
                             ItemDragStyle.WithinGroup : ItemDragStyle.None;
                         (_document as IEditableDocument).LockPageFile();
                    }
-                   else
+                   else if (value == false)
                    {
                        // Manager events are suspended while the page file is saved and unlocked,
                        // and resumed after the try block, so they resume even when saving throws.
@@ -1146,7 +1146,6 @@ namespace Rallato.Document.Viewer
                        if (_document != null && ContentModified == true)
                        {
                            // commit the unwritten image, if neccessary
-                           ContentModified = false;
                            if (_previewingPage != null && imageEditor1.ImageModified)
                            {
                                ApplyImageChangesToImageFile(_previewingPage);
@@ -1154,6 +1153,7 @@ namespace Rallato.Document.Viewer
 
                            (_document as IEditableDocument).DocumentPageModified = true;
                            (_document as IEditableDocument).SavePageFile();
+                           ContentModified = false;
                            (_document as IEditableDocument).UnlockPageFile();
                        }
                        else if (_document != null)
@@ -1164,7 +1164,7 @@ namespace Rallato.Document.Viewer
                         (_document as IEditableDocument).UnlockPageFile();
 
                        // If saving throws before this point, the control stays in edit mode with
-                       // the toolbar shown.
+                       // the toolbar shown and its changes still unsaved, and the user is told.
                        m_editModeEnabled = false;
                        ultraExplorerBar1.ItemSettings.AllowDragMove = ItemDragStyle.None;
                        ultraToolbarsManager1.Visible = false;
@@ -1172,6 +1172,8 @@ namespace Rallato.Document.Viewer
                        catch (System.Exception caught)
                        {
                            System.Console.WriteLine("An error occurred while saving modifications to an image file : " + caught.Message);
+                           System.Windows.Forms.MessageBox.Show("An error occurred while saving modifications to an image file.", "Pelnero Dental Systems, Inc.",
+                               System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                        }
                        if (m_man != null)
                         m_man.ResumeEvents();
@@ -1298,6 +1300,7 @@ namespace Rallato.Document.Viewer
             {
                 components.Dispose();
             }
+            DCSettingsManager.DCSettingsChangedEvent -= OnDCSettingChanged;
             base.Dispose(disposing);
         }
 

@@ -294,9 +294,17 @@ namespace Rallato.Document.Viewer.Tests
 				viewer.EditModeEnabled = true;
 				Click( viewer, "InvertColors" );
 				document.Fail = true;
+				string[] seen = Ui.AnswerDialog( "OK" );
 				viewer.EditModeEnabled = false;
+				Assert.Contains( "error occurred while saving", seen[0] );
 				Assert.Equal( new[] { true, true }, document.Suspended );
 				Assert.False( manager.EventsSuspended );
+				Assert.True( viewer.EditModeEnabled && viewer.ContentModified );
+
+				document.Fail = false;
+				viewer.EditModeEnabled = false;
+				Assert.Equal( new[] { true, true, true }, document.Suspended );
+				Assert.False( viewer.EditModeEnabled || viewer.ContentModified );
 			}
 		}
 
@@ -305,19 +313,33 @@ namespace Rallato.Document.Viewer.Tests
 		{
 			Color top = DCSettingsManager.DisplayColor_Top;
 			ImageViewControl viewer;
+			UltraExplorerBar bar;
 			using ( Open( Document( Ui.NewFolder(), 1 ), false, out viewer ) )
 			{
+				bar = Ui.Find<UltraExplorerBar>( viewer );
 				try
 				{
 					DCSettingsManager.DisplayColor_Top = Color.DarkRed;
-					Assert.Equal( Color.DarkRed, Ui.Find<UltraExplorerBar>( viewer ).Groups[0].Settings.AppearancesLarge.Appearance.BackColor );
+					Assert.Equal( Color.DarkRed, bar.Groups[0].Settings.AppearancesLarge.Appearance.BackColor );
 				}
 				finally
 				{
 					DCSettingsManager.DisplayColor_Top = top;
 				}
 				viewer.ShowPagesBar = false;
-				Assert.False( Ui.Find<UltraExplorerBar>( viewer ).Visible );
+				Assert.False( bar.Visible );
+			}
+
+			// A disposed viewer no longer follows the settings.
+			Assert.True( viewer.IsDisposed );
+			try
+			{
+				DCSettingsManager.DisplayColor_Top = Color.DarkRed;
+				Assert.Equal( top, bar.Groups[0].Settings.AppearancesLarge.Appearance.BackColor );
+			}
+			finally
+			{
+				DCSettingsManager.DisplayColor_Top = top;
 			}
 		}
 
