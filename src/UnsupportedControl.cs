@@ -101,6 +101,7 @@ namespace Rallato.Document.Viewer
 					components.Dispose();
 				}
 			}
+			DCSettingsManager.DCSettingsChangedEvent -= new Rallato.Document.CommonUtils.Settings.DCSettingsManager.DCSettingChanged( DCSettingsManager_DCSettingsChangedEvent );
 			base.Dispose( disposing );
 		}
 
