@@ -314,28 +314,21 @@ namespace Rallato.Document.Viewer.Tests
 			Color top = DCSettingsManager.DisplayColor_Top;
 			ImageViewControl viewer;
 			UltraExplorerBar bar;
-			using ( Open( Document( Ui.NewFolder(), 1 ), false, out viewer ) )
-			{
-				bar = Ui.Find<UltraExplorerBar>( viewer );
-				try
-				{
-					DCSettingsManager.DisplayColor_Top = Color.DarkRed;
-					Assert.Equal( Color.DarkRed, bar.Groups[0].Settings.AppearancesLarge.Appearance.BackColor );
-				}
-				finally
-				{
-					DCSettingsManager.DisplayColor_Top = top;
-				}
-				viewer.ShowPagesBar = false;
-				Assert.False( bar.Visible );
-			}
-
-			// A disposed viewer no longer follows the settings.
-			Assert.True( viewer.IsDisposed );
 			try
 			{
-				DCSettingsManager.DisplayColor_Top = Color.DarkRed;
-				Assert.Equal( top, bar.Groups[0].Settings.AppearancesLarge.Appearance.BackColor );
+				using ( Open( Document( Ui.NewFolder(), 1 ), false, out viewer ) )
+				{
+					bar = Ui.Find<UltraExplorerBar>( viewer );
+					DCSettingsManager.DisplayColor_Top = Color.DarkRed;
+					Assert.Equal( Color.DarkRed, bar.Groups[0].Settings.AppearancesLarge.Appearance.BackColor );
+					viewer.ShowPagesBar = false;
+					Assert.False( bar.Visible );
+				}
+
+				// A disposed viewer no longer follows the settings.
+				Assert.True( viewer.IsDisposed );
+				DCSettingsManager.DisplayColor_Top = Color.DarkBlue;
+				Assert.Equal( Color.DarkRed, bar.Groups[0].Settings.AppearancesLarge.Appearance.BackColor );
 			}
 			finally
 			{
