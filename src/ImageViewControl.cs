@@ -65,8 +65,7 @@ namespace Rallato.Document.Viewer
 
             ultraExplorerBar1.GroupSettings.Style = Infragistics.Win.UltraWinExplorerBar.GroupStyle.LargeImagesWithTextBelow;
             ultraExplorerBar1.GroupSettings.ShowToolTips = DefaultableBoolean.True;
-            Size s = new Size( THUMB_WIDTH, THUMB_HEIGHT);
-            ultraExplorerBar1.ImageSizeLarge = s;
+            ultraExplorerBar1.ImageSizeLarge = new Size( THUMB_WIDTH, THUMB_HEIGHT);
 
             imageEditor1.Visible         = true;
             _previewingPage              = null;
@@ -158,8 +157,7 @@ namespace Rallato.Document.Viewer
                             // through Invoke.
                             if (this.InvokeRequired)
                             {
-                                ControlPageUpdate cpu = new ControlPageUpdate(UpdateThumbnail);
-                                this.Invoke(cpu, new object[] { i, item });
+                                this.Invoke(new ControlPageUpdate(UpdateThumbnail), new object[] { i, item });
                             }
                             else
                             {
@@ -530,8 +528,7 @@ namespace Rallato.Document.Viewer
             // Toolbar commands are ignored outside edit mode; the toolbar is hidden then as well.
             if (m_editModeEnabled == true)
             {
-                string command = e.Tool.Key;
-                switch (command)
+                switch (e.Tool.Key)
                 {
                     case "CropImage":
                         {

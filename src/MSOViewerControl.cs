@@ -319,8 +319,7 @@ namespace Rallato.Document.Viewer
 				{
 					if ( this.Format == EDocumentFormat.MSWord )
 					{
-						int np = this.axEDOffice1.WordGetPageCount();
-						return np;
+						return this.axEDOffice1.WordGetPageCount();
 					}
 					else if ( this.Format == EDocumentFormat.MSPowerPoint )
 					{
@@ -342,8 +341,7 @@ namespace Rallato.Document.Viewer
 			{
 				if ( this.axEDOffice1.IsOpened() && ( this.Format == EDocumentFormat.MSWord ) )
 				{
-					int cp = this.axEDOffice1.WordGetCurrentPageIndex();
-					return cp;
+					return this.axEDOffice1.WordGetCurrentPageIndex();
 				}
 
 				return -1;
