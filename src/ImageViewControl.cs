@@ -877,7 +877,7 @@ namespace Rallato.Document.Viewer
                     {
                         //save it to a hidden temporary file on disk
                         if (String.Compare((page.PageData as string), 0, Path.GetTempPath(), 0,
-                            (Path.GetTempPath() as string).Length, true) != 0)
+                            Path.GetTempPath().Length, true) != 0)
                         {
                             page.PageData = Path.GetTempFileName();
                         }
@@ -1049,7 +1049,7 @@ namespace Rallato.Document.Viewer
         {
             get
             {
-                return _previewingPage as IDocumentPage;
+                return _previewingPage;
             }
         }
 

@@ -233,7 +233,7 @@ namespace Rallato.Document.Viewer
 			{
 				// The percentage is passed straight to setZoom as a float; for example, 150
 				// becomes 150.0.
-				this.axAcroPDF1.setZoom( (float ) value );
+				this.axAcroPDF1.setZoom( value );
 			}
 		}
 
